@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ClickQuit : MonoBehaviour
+{
+    public void Quit()
+    {
+        Application.Quit();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.TextCore;
+
+public class PlayerSettings : MonoBehaviour
+{
+    void Awake()
+    {
+        if (PlayerPrefs.GetFloat("volume") == 0f)
+        {
+            PlayerPrefs.SetFloat("volume", 1f);
+        }
+    }
+}
