@@ -19,7 +19,7 @@ public class WitchController : MonoBehaviour
 
     void Update()
     {
-        if (isDead == false && Time.timeScale >= (float)0.999)
+        if (isDead == false && Time.timeScale >= 0.999f)
         {
             if (Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0))
             {
