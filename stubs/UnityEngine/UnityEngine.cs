@@ -63,7 +63,6 @@ public class GameObject : Object
         Engine.objects.Add(this);
     }
 
-    public GameObject gameObject => this;
     public Transform transform = new();
 
     public void SetActive(bool value)

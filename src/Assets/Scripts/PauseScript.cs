@@ -17,7 +17,7 @@ public class PauseScript : MonoBehaviour
 
     void Start()
     {
-        canvas.gameObject.SetActive(false);
+        canvas.SetActive(false);
 
         audio = camera.GetComponent<AudioSource>();
     }
@@ -49,7 +49,7 @@ public class PauseScript : MonoBehaviour
     public void Resume()
     {
         Time.timeScale = 1f;
-        canvas.gameObject.SetActive(false);
+        canvas.SetActive(false);
         Cursor.visible = false;
         paused = false;
         audio.Play();
