@@ -24,7 +24,7 @@ public class ScrollingScript : MonoBehaviour
     {
         if (GameController.instance.gameOver == true)
         {
-            rb2d.velocity = new Vector2(0, 0);
+            rb2d.velocity = Vector2.zero;
         }
     }
 }
