@@ -32,7 +32,3 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() => new(active);
     }
 }
-
-namespace UnityEngine.TextCore
-{
-}
